@@ -33,5 +33,13 @@ public class HeliRotorController : MonoBehaviour
 
     void Update()
     {
+        // Turns by RotarSpeed degrees a second about RotateAxis, from the angles it had at Start.
+        rotateDegree = (rotateDegree + RotarSpeed * Time.deltaTime) % 360;
+        switch (RotateAxis)
+        {
+            case Axis.X: transform.localEulerAngles = OriginalRotate + new Vector3(rotateDegree, 0, 0); break;
+            case Axis.Y: transform.localEulerAngles = OriginalRotate + new Vector3(0, rotateDegree, 0); break;
+            case Axis.Z: transform.localEulerAngles = OriginalRotate + new Vector3(0, 0, rotateDegree); break;
+        }
     }
 }
