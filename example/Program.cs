@@ -1,5 +1,5 @@
 // The game's start. It does Unity's part and no more: builds the three scenes in code as the
-// scenes would hold them, runs the frames, and turns typed commands into clicks and waits.
+// scenes would hold them, runs the frames, and turns typed commands into clicks, waits and touches.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -51,8 +51,14 @@ public static class Program
 				if (slider == null || !float.TryParse(name, out value)) return "throttle VALUE, with the throttle on screen";
 				slider.value = value;
 				return Settle(0);
+			case "touch":
+				var target = Shown<Collider>(name);
+				var helicopter = GameObject.Find("Helicopter");
+				if (target == null || helicopter == null) return "no " + name + " for the helicopter to touch";
+				Engine.Touch(helicopter, target);
+				return Settle(0);
 		}
-		return "commands: click NAME, wait SECONDS, throttle VALUE";
+		return "commands: click NAME, wait SECONDS, throttle VALUE, touch NAME";
 	}
 
 	// Runs the frames, then on until one whole frame has run in the current scene.
@@ -134,13 +140,21 @@ public static class Program
 		Ads();
 	}
 
+	// Each level's targets: GameManager's tag and count for that level.
+	static readonly string[] Tags = { "watermelon", "cabbage", "carrot", "pumpkin", "carrot", "tree", "tire", "cylinder", "corn", "sunflower" };
+	static readonly int[] Targets = { 5, 7, 8, 9, 10, 10, 10, 10, 11, 12 };
+
 	static void LevelScene()
 	{
 		var ads = Ads();
 		var manager = Add<GameManager>("GameManager");
 		manager.Levels = new GameObject[10];
 		for (int i = 0; i < 10; i++)
+		{
 			manager.Levels[i] = Obj("Level" + (i + 1), manager.gameObject, false);
+			for (int n = 1; n <= Targets[i]; n++)
+				Add<Collider>(Tags[i] + n, manager.Levels[i]).gameObject.tag = Tags[i];
+		}
 		var ui = manager.uiManager = Add<UiManager>("UiManager");
 		ui.ads = ads;
 		ui.GameOverDialog = Dialog(ui, "GameOverDialog", "home", "retry");
@@ -161,6 +175,7 @@ public static class Program
 		objective.ObjectiveLabel = Add<Text>("ObjectiveLabel", objective.Hintimg);
 		objective.Radar = Obj("Radar", objective.gameObject, false);
 		var helicopter = Obj("Helicopter");
+		helicopter.AddComponent<TargetCollector>();
 		manager.rotor = Add<RotorControl>("Rotor", helicopter).transform;
 	}
 

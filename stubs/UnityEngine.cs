@@ -38,9 +38,11 @@ namespace UnityEngine
 		public void Rotate(float x, float y, float z) => localEulerAngles += new Vector3(x, y, z);
 	}
 
+	public class Collider : Component { }
+
 	public class GameObject
 	{
-		public string name;
+		public string name, tag = "Untagged";
 		public GameObject parent;
 		public readonly Transform transform;
 		internal readonly List<Component> components = new List<Component>();
@@ -180,6 +182,13 @@ namespace UnityEngine
 			next = -1;
 			loading.progress = 1;
 			return true;
+		}
+
+		// Physics' part: a trigger contact, delivered to the mover's scripts while time runs.
+		public static void Touch(GameObject mover, Collider other)
+		{
+			if (Time.timeScale > 0)
+				foreach (var b in mover.components.OfType<MonoBehaviour>()) Call(b, "OnTriggerEnter", other);
 		}
 
 		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)

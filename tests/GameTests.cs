@@ -135,4 +135,24 @@ public class GameTests
 		Run("wait 1");
 		Assert.Equal(stood, GameObject.Find("Rotor").transform.localEulerAngles);
 	}
+
+	[Fact]
+	public void CollectingTheTargetsCompletesTheLevel()
+	{
+		OpenLevel(1);
+		var stone = new GameObject("stone") { tag = "carrot" };
+		stone.AddComponent<Collider>();
+		Run("touch stone", "touch watermelon1", "touch watermelon2", "touch watermelon3", "touch watermelon4");
+		Assert.True(Says("TargetLabel: 1") && Shows("stone") && !Shows("watermelon4"));
+		Run("touch watermelon5");
+		Assert.True(Shows("LevelCompleteDialog") && !Shows("GamePlay"));
+		Assert.True(GameObject.Find("Interstitial").GetComponent<Interstitial>().loaded);
+		Assert.Equal(2, PlayerPrefs.GetInt("unlocklevel"));
+		Assert.Equal(0, Time.timeScale);
+		Run("click next");
+		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
+		Assert.True(Shows("Level2") && Says("TargetLabel: 7") && Says("TimerLabel: 01:40:00"));
+		Run("click pause", "click home", "click play");
+		Assert.False(Shows("lock2"));
+	}
 }
