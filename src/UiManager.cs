@@ -83,8 +83,8 @@ public class UiManager : MonoBehaviour {
 		case "next":
 			Loading.SetActive(true);
 			// Advances the stored level before loading, so the reloaded Level scene reads the next
-			// number.
-			PlayerPrefs.SetInt("Level",PlayerPrefs.GetInt("Level",1)+1);
+			// number; after level 10 it starts again at level 1.
+			PlayerPrefs.SetInt("Level",PlayerPrefs.GetInt("Level",1)%10+1);
 			Loading.GetComponent<LoadingScreen>().getScenName("Level");
 			break;
 		case "resume":

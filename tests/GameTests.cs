@@ -154,5 +154,10 @@ public class GameTests
 		Assert.True(Shows("Level2") && Says("TargetLabel: 7") && Says("TimerLabel: 01:40:00"));
 		Run("click pause", "click home", "click play");
 		Assert.False(Shows("lock2"));
+		Program.Start(Program.Scenes);
+		OpenLevel(10);
+		Run(Enumerable.Range(1, 12).Select(n => "touch sunflower" + n).ToArray());
+		Run("click next");
+		Assert.True(Shows("Level1") && Says("TargetLabel: 5"));
 	}
 }
