@@ -55,9 +55,9 @@ public class UiManager : MonoBehaviour {
 		ads.showAdmobInter();
 		GamePlay.SetActive (false);
 		LevelCompleteDialog.SetActive (true);
-		// Adds one on every completion, replays included. LevelSelection hides that many locks
-		// next time.
-		PlayerPrefs.SetInt ("unlocklevel",PlayerPrefs.GetInt("unlocklevel",1)+1);
+		// Unlocks the level after this one; replays of earlier levels unlock nothing. LevelSelection
+		// hides that many locks next time.
+		PlayerPrefs.SetInt ("unlocklevel",Mathf.Max(PlayerPrefs.GetInt("unlocklevel",1),PlayerPrefs.GetInt("Level",1)+1));
 		Time.timeScale = 0;
 
 	}

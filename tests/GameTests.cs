@@ -149,6 +149,9 @@ public class GameTests
 		Assert.True(GameObject.Find("Interstitial").GetComponent<Interstitial>().loaded);
 		Assert.Equal(2, PlayerPrefs.GetInt("unlocklevel"));
 		Assert.Equal(0, Time.timeScale);
+		Run("click retry");
+		Run(Enumerable.Range(1, 5).Select(n => "touch watermelon" + n).ToArray());
+		Assert.Equal(2, PlayerPrefs.GetInt("unlocklevel"));
 		Run("click next");
 		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
 		Assert.True(Shows("Level2") && Says("TargetLabel: 7") && Says("TimerLabel: 01:40:00"));
