@@ -121,8 +121,9 @@ public static class Program
 	static void MainMenueScene()
 	{
 		var menu = Add<MainMenue>("MainMenue");
+		var buttons = Obj("Menu");
 		foreach (string name in new[] { "play", "rate", "more" })
-			Click(name, menu.gameObject, () => menu.OnButtonClick(name));
+			Click(name, buttons, () => menu.OnButtonClick(name));
 		Ads();
 	}
 

@@ -22,6 +22,8 @@ public class MainMenue : MonoBehaviour {
 	public void OnButtonClick(string name){
 		switch(name){
 		case "play":
+			// Kept through the load so the ad below still shows; ShowAdWhenReady destroys it after.
+			DontDestroyOnLoad(gameObject);
 			SceneManager.LoadScene ("LevelSelection");
 			StartCoroutine(ShowAdWhenReady());
 			break;
@@ -39,6 +41,7 @@ public class MainMenue : MonoBehaviour {
 		while (!Advertisement.isReady())
 			yield return null;
 		Advertisement.Show();
+		Destroy(gameObject);
 	}
 
 }

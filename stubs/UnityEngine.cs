@@ -47,6 +47,7 @@ namespace UnityEngine
 		public readonly Transform transform;
 		internal readonly List<Component> components = new List<Component>();
 		bool active = true;
+		internal bool kept;
 
 		public GameObject(string name)
 		{
@@ -71,6 +72,13 @@ namespace UnityEngine
 		internal bool awoken, started;
 		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public static void print(object message) => Debug.Log(message);
+		public static void DontDestroyOnLoad(GameObject target) => target.kept = true;
+		// Unity waits for the end of the frame; no script here can tell the difference.
+		public static void Destroy(GameObject target)
+		{
+			target.SetActive(false);
+			Engine.objects.Remove(target);
+		}
 	}
 
 	public class WaitForSeconds
@@ -146,17 +154,21 @@ namespace UnityEngine
 			Heyzap.HZVideoAd.Clear();
 			Time.timeScale = 1;
 			time = 0;
+			objects.Clear();
 			Load(0);
 		}
 
 		static void Load(int index)
 		{
-			objects = new List<GameObject>();
-			routines.Clear();
+			// Objects kept through loads stay, with their children and coroutines.
+			objects = objects.Where(Kept).ToList();
+			routines.RemoveAll(r => !objects.Contains(r.owner.gameObject));
 			sceneIndex = index;
 			fresh = true;
 			scenes[index].build();
 		}
+
+		static bool Kept(GameObject o) => o != null && (o.kept || Kept(o.parent));
 
 		// The switch happens at the end of the frame.
 		internal static AsyncOperation Request(string name)

@@ -43,7 +43,9 @@ public class GameTests
 		Assert.True(Printed("https://play.google.com/store/apps/details?id=com.example.flyingdog"));
 		Assert.True(Printed("https://play.google.com/store/apps/developer?id=Example+Studio"));
 		Run("click play");
-		Assert.True(Says("== LevelSelection"));
+		Assert.True(Says("== LevelSelection") && !Shows("play"));
+		Run("wait 1.1");
+		Assert.True(Printed("ad: Unity ad") && !Shows("MainMenue"));
 	}
 
 	[Fact]
