@@ -24,7 +24,8 @@ public class GameManager : MonoBehaviour
     {
         if (Timer >0)
         {
-            Timer -= Time.deltaTime;
+            // Stops at 0, so the labels never show a negative time.
+            Timer = Mathf.Max(Timer - Time.deltaTime, 0);
         }else if(!isShow)
         {
             uiManager.ShowGameOver();

@@ -116,6 +116,7 @@ namespace UnityEngine
 		public static float Floor(float f) => MathF.Floor(f);
 		public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 		public static int Max(int a, int b) => Math.Max(a, b);
+		public static float Max(float a, float b) => MathF.Max(a, b);
 	}
 
 	public static class Debug
