@@ -38,7 +38,7 @@ public class MainMenue : MonoBehaviour {
 	}
 	IEnumerator ShowAdWhenReady() {
 		yield return new WaitForSeconds(1);
-		while (!Advertisement.isReady())
+		while (!Advertisement.IsReady())
 			yield return null;
 		Advertisement.Show();
 		Destroy(gameObject);

@@ -109,7 +109,7 @@ public class UiManager : MonoBehaviour {
 		
 	}
 	IEnumerator ShowAdWhenReady() {
-		while (!Advertisement.isReady())
+		while (!Advertisement.IsReady())
 			yield return null;
 		Advertisement.Show();
 	}

@@ -10,7 +10,6 @@ namespace UnityEngine.Advertisements
 		static bool ready;
 		public static void Initialize(string gameId) => ready = true;
 		public static bool IsReady() => ready;
-		public static bool isReady() => ready;
 		public static void Show() => Console.WriteLine("ad: Unity ad");
 	}
 }
