@@ -94,7 +94,7 @@ public class GameManager : MonoBehaviour
         uiManager.seconds = Mathf.Floor(Timer % 60);
         // The third field is tenths of a second: Timer 75.37 gives 1 minute, 15 seconds, 3 tenths,
         // shown as 01:15:03.
-        uiManager.miliieconds = Mathf.Floor((Timer*10) %10);
-        uiManager.TimerLabel.text = string.Format("{0:00}:{1:00}:{2:00}", uiManager.minuts,uiManager.seconds,uiManager.miliieconds);
+        uiManager.tenths = Mathf.Floor((Timer*10) %10);
+        uiManager.TimerLabel.text = string.Format("{0:00}:{1:00}:{2:00}", uiManager.minuts,uiManager.seconds,uiManager.tenths);
     }
 }

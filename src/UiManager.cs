@@ -14,7 +14,7 @@ public class UiManager : MonoBehaviour {
 	public AudioSource audioSource;
 	public AudioClip catSound;
 	public Text TargetLabel, TimerLabel,CashLabel;
-	public float minuts, seconds, miliieconds;
+	public float minuts, seconds, tenths;
 	public Slider slider;
 	public int CashCount;
 	int i = 0;
