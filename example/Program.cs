@@ -149,8 +149,8 @@ public static class Program
 	{
 		var ads = Ads();
 		var manager = Add<GameManager>("GameManager");
-		manager.Levels = new GameObject[10];
-		for (int i = 0; i < 10; i++)
+		manager.Levels = new GameObject[Tags.Length];
+		for (int i = 0; i < Tags.Length; i++)
 		{
 			manager.Levels[i] = Obj("Level" + (i + 1), manager.gameObject, false);
 			for (int n = 1; n <= Targets[i]; n++)
